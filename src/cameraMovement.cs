@@ -1,0 +1,28 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class CameraMovement : MonoBehaviour {
+	
+	public Transform objToFollow;
+	
+	public float xOffset = 10;
+	public float yOffset = 10;
+	public float zOffset = 10;
+	
+	private Vector3 vectorOffset;
+	
+	public float drag = 10;
+	
+	public CameraMovement() {
+		vectorOffset = new Vector3(xOffset, yOffset, zOffset);
+	}
+	
+	void FixedUpdate () {
+		// Position is the followed object's position plus the offset captured at construction, so
+		// inspector edits to the offsets after construction are not used here.
+		Vector3 co = vectorOffset + objToFollow.position;
+		transform.position = Vector3.Lerp(transform.position + vectorOffset, co, Time.time * drag);	
+		transform.LookAt(objToFollow.position);
+	}
+}

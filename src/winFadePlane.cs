@@ -1,0 +1,17 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class winFadePlane : MonoBehaviour {
+	
+	public GameObject plane;
+	
+	void FixedUpdate () {
+		TweenRings();
+	}
+	
+	public void TweenRings () {
+		// Fades this object's _TintColor alpha to zero over one second.
+		iTween.FadeTo(gameObject, iTween.Hash("alpha", (float) 0, "time", (float) 1f, "namedcolorvalue", "_TintColor", "easetype", "easeOutExpo"));
+	}
+}

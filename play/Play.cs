@@ -37,7 +37,7 @@ public static class Play {
 				if (held.Length == 2) {
 					Input.axes[held[0]] = float.Parse(held[1]);
 				} else if (held[0] != "") {
-					Input.keys.Add(held[0] == "F" ? KeyCode.F : KeyCode.G);
+					Input.keys.Add(Enum.Parse<KeyCode>(held[0]));
 				}
 			}
 			for (int i = 0; i < Math.Round(seconds / 0.02f); i++) {

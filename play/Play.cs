@@ -40,7 +40,7 @@ public static class Play {
 					Input.keys.Add(Enum.Parse<KeyCode>(held[0]));
 				}
 			}
-			for (int i = 0; i < Math.Round(seconds / 0.02f); i++) {
+			for (int i = 0; i < Math.Round(seconds / Time.step); i++) {
 				Engine.Step();
 			}
 			Input.keys.Clear();

@@ -25,14 +25,12 @@ namespace UnityEngine {
 
 		public static void Step () {
 			steps++;
-			List<MonoBehaviour> fresh = Live().SelectMany(o => o.components).OfType<MonoBehaviour>().Where(b => !b.started).ToList();
+			List<MonoBehaviour> fresh = Scripts().Where(b => !b.started).ToList();
 			fresh.ForEach(b => b.started = true);
 			fresh.ForEach(b => GameObject.Call(b, "Awake", null));
 			fresh.ForEach(b => GameObject.Call(b, "Start", null));
 			Send("FixedUpdate");
-			foreach (MonoBehaviour b in Live().SelectMany(o => o.components).OfType<MonoBehaviour>()) {
-				b.Resume();
-			}
+			Scripts().ForEach(b => b.Resume());
 			Send("Update");
 			Send("OnPreCull");
 			if (next != null) {
@@ -42,6 +40,10 @@ namespace UnityEngine {
 
 		static List<GameObject> Live () {
 			return objects.Where(o => o.active).ToList();
+		}
+
+		static List<MonoBehaviour> Scripts () {
+			return Live().SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 		}
 
 		static void Send (string message) {

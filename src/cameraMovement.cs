@@ -19,10 +19,10 @@ public class CameraMovement : MonoBehaviour {
 	}
 	
 	void FixedUpdate () {
-		// Position is the followed object's position plus the offset captured at construction, so
+		// The camera eases toward the followed object's position plus the offset captured at construction, so
 		// inspector edits to the offsets after construction are not used here.
 		Vector3 co = vectorOffset + objToFollow.position;
-		transform.position = Vector3.Lerp(transform.position + vectorOffset, co, Time.time * drag);	
+		transform.position = Vector3.Lerp(transform.position, co, Time.deltaTime * drag);	
 		transform.LookAt(objToFollow.position);
 	}
 }

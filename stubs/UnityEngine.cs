@@ -295,6 +295,7 @@ namespace UnityEngine {
 	public static class Time {
 		internal const float step = 0.02f;
 		public static float time { get { return Engine.steps * step; } }
+		public static float deltaTime { get { return step; } }
 	}
 
 	public enum KeyCode { F, G }

@@ -122,7 +122,7 @@ public class GameTests {
 
 	[Fact]
 	public void CameraStandsOffTheBallFacingIt () {
-		Run("0.02", "at 1 2 3", "0.1");
+		Run("0.02", "at 1 2 3", "1");
 		Near(GameObject.Find("Main Camera").transform.position, 11, 12, 13);
 		Near(GameObject.Find("Main Camera").transform.forward, -0.58f, -0.58f, -0.58f);
 	}

@@ -19,7 +19,7 @@ public class LevelLink : MonoBehaviour {
 		// The level is marked won before the fade, so the check below already sees it.
 		GameObject.Find("GameControl").GetComponent<GameControl>().winLevel(level2Win);
 		iTween.CameraFadeAdd(colorTex,10);
-		iTween.CameraFadeTo((float) 1, (float) 1);
+		iTween.CameraFadeTo(1, 1);
 		GameObject.Find("Sound Control").GetComponent<SoundControl>().AudioFadeOut(1);
 		// Input is cut off during the fade; Movement forces slow mode while canMove is false.
 		GameObject.Find("Player").GetComponent<Movement>().canMove = false;

@@ -20,7 +20,7 @@ public class Death : MonoBehaviour {
 	IEnumerator die() {
 		isDead = true;
 		iTween.CameraFadeAdd(colorTex,10);
-		iTween.CameraFadeTo((float)1,(float)1);
+		iTween.CameraFadeTo(1,1);
 		GameObject.Find ("Sound Control").GetComponent<SoundControl>().AudioFadeOut(1);
 		yield return new WaitForSeconds(1);
 		// Until the instructions level is won, every death sends the player back to it; after

@@ -5,10 +5,7 @@ using System;
 [Serializable]
 public class Movement : MonoBehaviour {
 	
-	/// <summary>
-	/// Holds an int; the cast below fails if it is given any other type.
-	/// </summary>
-	public object acceleration;
+	public int acceleration;
 	public int normalAcceleration = 150;
 	public float normalDampening = 1;
 	
@@ -39,7 +36,7 @@ public class Movement : MonoBehaviour {
 	/// </summary>
 	IEnumerator fade () {
 		iTween.CameraFadeAdd(colorTex,10);
-		iTween.CameraFadeFrom((float) 1, (float) 1);
+		iTween.CameraFadeFrom(1, 1);
 		yield return new WaitForSeconds(1);
 		canMove = true;
 	}
@@ -76,14 +73,14 @@ public class Movement : MonoBehaviour {
 	
 		// Axis input in the range -1 to 1 is scaled by the mode's acceleration; for example, a
 		// full horizontal push in fast mode gives a torque of 300 on x.
-		moveDirection = new Vector3 (Input.GetAxis ("Horizontal") * (int)acceleration, 0, Input.GetAxis("Vertical")*(int)acceleration);
+		moveDirection = new Vector3 (Input.GetAxis ("Horizontal") * acceleration, 0, Input.GetAxis("Vertical")*acceleration);
 		if (canMove == true){
 			rigidbody.AddTorque(moveDirection, ForceMode.Acceleration);
 		}
 	}
 	
 	public void TweenRings (Color col) {
-		iTween.ColorUpdate(ring1, col, (float) 1.5f);
-		iTween.ColorUpdate(ring2, col, (float) 1.5f);
+		iTween.ColorUpdate(ring1, col, 1.5f);
+		iTween.ColorUpdate(ring2, col, 1.5f);
 	}
 }

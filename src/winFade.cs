@@ -16,8 +16,8 @@ public class winFade : MonoBehaviour {
 	}
 	
 	public void TweenRings (Color col) {
-		iTween.ColorUpdate(ring1, col, (float) 5f);
-		iTween.ColorUpdate(ring2, col, (float) 5f);
+		iTween.ColorUpdate(ring1, col, 5f);
+		iTween.ColorUpdate(ring2, col, 5f);
 	}
 	
 	public Texture2D colorTex;
@@ -29,7 +29,7 @@ public class winFade : MonoBehaviour {
 	IEnumerator fade () {
 		iTween.CameraFadeAdd(colorTex,10);
 		// Fades the screen in from the overlay over one second.
-		iTween.CameraFadeFrom((float) 1, (float) 1);
+		iTween.CameraFadeFrom(1, 1);
 		yield return new WaitForSeconds(1);
 	}
 	

@@ -12,6 +12,6 @@ public class winFadePlane : MonoBehaviour {
 	
 	public void TweenRings () {
 		// Fades this object's _TintColor alpha to zero over one second.
-		iTween.FadeTo(gameObject, iTween.Hash("alpha", (float) 0, "time", (float) 1f, "namedcolorvalue", "_TintColor", "easetype", "easeOutExpo"));
+		iTween.FadeTo(gameObject, iTween.Hash("alpha", 0f, "time", 1f, "namedcolorvalue", "_TintColor", "easetype", "easeOutExpo"));
 	}
 }

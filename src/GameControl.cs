@@ -23,7 +23,7 @@ public class GameControl : MonoBehaviour {
 	
 	public bool isLevelWon (object level) {
 		// The key is the level name plus "Won"; any nonzero value counts as won.
-		return (PlayerPrefs.GetInt(level + "Won") == 0 ? false : true);
+		return PlayerPrefs.GetInt(level + "Won") != 0;
 	}
 	
 	public void winLevel (object level) {

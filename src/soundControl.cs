@@ -21,9 +21,8 @@ public class SoundControl : MonoBehaviour {
 	/// </summary>
 	public void AudioFadeIn (float fadeLength) {
 		if (GameObject.Find("Sound") != null) {
-			Component[] audioSource  = null;
-			audioSource = GameObject.Find ("Sound").GetComponentsInChildren(typeof(AudioSource));
-			   foreach (AudioSource audio in audioSource) {
+			Component[] audioSource = GameObject.Find ("Sound").GetComponentsInChildren(typeof(AudioSource));
+			foreach (AudioSource audio in audioSource) {
 				iTween.AudioTo(audio.gameObject, 1f, 1f, fadeLength);
 			}
 		}
@@ -34,9 +33,8 @@ public class SoundControl : MonoBehaviour {
 	/// </summary>
 	public void AudioFadeOut (float fadeLength) {
 		if (GameObject.Find("Sound") != null) {
-			Component[] audioSource = null;
-			audioSource = GameObject.Find ("Sound").GetComponentsInChildren(typeof(AudioSource));
-			   foreach (AudioSource audio in audioSource) {
+			Component[] audioSource = GameObject.Find ("Sound").GetComponentsInChildren(typeof(AudioSource));
+			foreach (AudioSource audio in audioSource) {
 				iTween.AudioTo(audio.gameObject, 0, 1f, fadeLength);
 			}
 		}

@@ -22,8 +22,7 @@ public class BlobShadow : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// The offset is taken once at construction, with a default of 5 units on y.
-		Vector3 co = vectorOffset + objToFollow.position;
-		transform.position = co;
+		transform.position = vectorOffset + objToFollow.position;
 		transform.LookAt(objToFollow.position);
 	}
 }

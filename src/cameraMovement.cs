@@ -21,8 +21,8 @@ public class CameraMovement : MonoBehaviour {
 	void FixedUpdate () {
 		// The camera eases toward the followed object's position plus the offset captured at construction, so
 		// inspector edits to the offsets after construction are not used here.
-		Vector3 co = vectorOffset + objToFollow.position;
-		transform.position = Vector3.Lerp(transform.position, co, Time.deltaTime * drag);	
+		Vector3 target = vectorOffset + objToFollow.position;
+		transform.position = Vector3.Lerp(transform.position, target, Time.deltaTime * drag);	
 		transform.LookAt(objToFollow.position);
 	}
 }

@@ -7,10 +7,10 @@ public class winFadePlane : MonoBehaviour {
 	public GameObject plane;
 	
 	void FixedUpdate () {
-		TweenRings();
+		FadePlane();
 	}
 	
-	public void TweenRings () {
+	public void FadePlane () {
 		// Fades this object's _TintColor alpha to zero over one second.
 		iTween.FadeTo(gameObject, iTween.Hash("alpha", 0f, "time", 1f, "namedcolorvalue", "_TintColor", "easetype", "easeOutExpo"));
 	}

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 
 [Serializable]
-public partial class fogPlane : MonoBehaviour {
+public class fogPlane : MonoBehaviour {
 	
 	public float scrollSpeed = .25f;
 	
